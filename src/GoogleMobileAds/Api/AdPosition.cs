@@ -1,0 +1,11 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Screen edge where the banner sits.
+    /// </summary>
+    public enum AdPosition
+    {
+        Top,
+        Bottom
+    }
+}
