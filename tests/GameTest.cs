@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -6,11 +8,16 @@ using Xunit;
 
 public abstract class GameTest
 {
+	// AppController as the game starts, taken before any test runs.
+	static readonly FieldInfo[] shared = typeof(AppController).GetFields(BindingFlags.Public | BindingFlags.Static);
+	static readonly object[] initial = shared.Select(f => f.GetValue(null) is int[] a ? a.Clone() : f.GetValue(null)).ToArray();
+
 	protected GameTest()
 	{
 		Host.Reset();
 		Host.deviceRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "device-" + System.Guid.NewGuid());
-		typeof(AppController).TypeInitializer.Invoke(null, null);
+		for (int i = 0; i < shared.Length; i++)
+			shared[i].SetValue(null, initial[i] is int[] a ? a.Clone() : initial[i]);
 	}
 
 	/// <summary>The click sounds that Utility plays, as every scene with buttons holds them.</summary>
