@@ -16,6 +16,9 @@ namespace UnityEngine
 		static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo>();
 		internal static bool sceneLoaded;
 
+		/// <summary>Every object in the world, for the driver to read back.</summary>
+		public static IReadOnlyList<GameObject> objects { get { return world; } }
+
 		/// <summary>What Debug.Log printed: scene loads, URLs, quit, Android and ad calls.</summary>
 		public static readonly List<string> log = new List<string>();
 
