@@ -50,7 +50,7 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>A box on the 2D plane: z is left out.</summary>
+	/// <summary>A box on the 2D plane: z is left out. An empty box (a collider that is off) touches nothing.</summary>
 	public struct Bounds
 	{
 		public Vector3 center, size;
@@ -62,6 +62,7 @@ namespace UnityEngine
 
 		public bool Intersects(Bounds other)
 		{
+			if (size == new Vector3() || other.size == new Vector3()) return false;
 			return min.x <= other.max.x && max.x >= other.min.x && min.y <= other.max.y && max.y >= other.min.y;
 		}
 
