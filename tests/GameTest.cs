@@ -15,7 +15,8 @@ public abstract class GameTest
 	protected GameTest()
 	{
 		Host.Reset();
-		Host.deviceRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "device-" + System.Guid.NewGuid());
+		Host.deviceRoot = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-device");
+		if (System.IO.Directory.Exists(Host.deviceRoot)) System.IO.Directory.Delete(Host.deviceRoot, true);
 		for (int i = 0; i < shared.Length; i++)
 			shared[i].SetValue(null, initial[i] is int[] a ? a.Clone() : initial[i]);
 	}

@@ -55,7 +55,7 @@ namespace UnityEngine
 	{
 		public float speed = 1;
 		/// <summary>Read back by the driver: the triggers set, in order.</summary>
-		public readonly List<string> triggers = new List<string>();
+		public List<string> triggers = new List<string>();
 
 		public void SetTrigger(string name) { triggers.Add(name); }
 	}

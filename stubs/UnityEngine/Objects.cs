@@ -119,6 +119,7 @@ namespace UnityEngine
 				var made = (Component)c.Copy();
 				made.gameObject = copy;
 				if (made is MonoBehaviour m) m.awoken = m.started = false;
+				if (made is Animator a) a.triggers = new List<string>();
 				copy.components.Add(made);
 				map[c] = made;
 			}
