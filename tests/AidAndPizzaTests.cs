@@ -140,7 +140,7 @@ public class AidAndPizzaTests : GameTest
 
 		Over(plaster.gameObject, plasterTargets[0]);
 		Over(plaster.gameObject, plasterTargets[1]);
-		Assert.False(plasterTargets.Any(c => c.activeSelf));
+		Assert.DoesNotContain(plasterTargets, c => c.activeSelf);
 		Over(spray.gameObject, bees[0], bees[1], bees[2], bees[0]);
 		Assert.All(bees, b => Assert.Equal("Got", Triggers(b).First()));
 		Assert.Equal(3, AppController.bee);

@@ -251,7 +251,7 @@ public class ChoreTests : GameTest
 			bubbles[i].SendMessage("AtlastBubble");
 		}
 		Assert.True(ticks[1].activeSelf);
-		Assert.False(oil.Any(o => o.renderer.enabled));
+		Assert.DoesNotContain(oil, o => o.renderer.enabled);
 		Assert.Equal(new[] { "Blink", "Vapis" }, Triggers(spray));
 		Assert.True(bottle.collider2D.enabled);
 
@@ -263,7 +263,7 @@ public class ChoreTests : GameTest
 			drops[i].SendMessage("AllWater");
 		}
 		Assert.True(ticks[2].activeSelf);
-		Assert.False(oil.Any(o => o.activeSelf));
+		Assert.DoesNotContain(oil, o => o.activeSelf);
 		Assert.Equal(new[] { "Blink" }, Triggers(towel));
 		Assert.True(towel.collider2D.enabled);
 

@@ -67,7 +67,7 @@ public class LevelEndTests : GameTest
 		Girl girl = Map();
 		Assert.Equal(new[] { "7" }, girl.GetComponent<Animator>().triggers);
 		Assert.Equal(1, PlayerPrefs.GetInt("Done"));
-		Assert.False(Open(girl).Any(open => open));
+		Assert.DoesNotContain(true, Open(girl));
 
 		Host.ClearScene();
 		girl = Map();
