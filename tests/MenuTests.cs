@@ -12,6 +12,14 @@ public class MenuTests : GameTest
 		menu = MainMenu.Build();
 	}
 
+	static GameObject Sounding<T>(string name, GameObject parent = null) where T : MonoBehaviour, new()
+	{
+		GameObject thing = Thing(name, 0, 0, parent);
+		thing.AddComponent<AudioSource>();
+		thing.AddComponent<T>();
+		return thing;
+	}
+
 	static void Start(GameObject thing)
 	{
 		thing.SetActive(true);
@@ -28,10 +36,8 @@ public class MenuTests : GameTest
 		Assert.False(AppController.music);
 		Assert.False(menu.music.renderer.enabled);
 		Assert.False(menu.music.audio.isPlaying);
-		GameObject sceneMusic = Thing("SceneMusic");
+		GameObject sceneMusic = Sounding<MusicInAll>("SceneMusic");
 		sceneMusic.SetActive(false);
-		sceneMusic.AddComponent<AudioSource>();
-		sceneMusic.AddComponent<MusicInAll>();
 		Start(sceneMusic);
 		Assert.False(sceneMusic.audio.isPlaying);
 
@@ -49,15 +55,9 @@ public class MenuTests : GameTest
 	{
 		GameObject hidden = Thing("Hidden");
 		hidden.SetActive(false);
-		GameObject here = Thing("SoundHere", 0, 0, hidden);
-		here.AddComponent<AudioSource>();
-		here.AddComponent<SoundHere>();
-		GameObject oven = Thing("Oven", 0, 0, hidden);
-		oven.AddComponent<AudioSource>();
-		oven.AddComponent<OvenSound>();
-		GameObject splash = Thing("Splash", 0, 0, hidden);
-		splash.AddComponent<AudioSource>();
-		splash.AddComponent<DestroySplash>();
+		GameObject here = Sounding<SoundHere>("SoundHere", hidden);
+		GameObject oven = Sounding<OvenSound>("Oven", hidden);
+		GameObject splash = Sounding<DestroySplash>("Splash", hidden);
 		GameObject clothes = Button("Upper", 6, 3);
 		clothes.AddComponent<AudioSource>();
 		clothes.AddComponent<Animator>();
@@ -89,12 +89,9 @@ public class MenuTests : GameTest
 	[Fact]
 	public void SoundHere_hides_itself_after_two_seconds_or_five_with_sond()
 	{
-		GameObject shortSound = Thing("Short");
-		shortSound.AddComponent<AudioSource>();
-		shortSound.AddComponent<SoundHere>();
-		GameObject longSound = Thing("Long");
-		longSound.AddComponent<AudioSource>();
-		longSound.AddComponent<SoundHere>().sond = true;
+		GameObject shortSound = Sounding<SoundHere>("Short");
+		GameObject longSound = Sounding<SoundHere>("Long");
+		longSound.GetComponent<SoundHere>().sond = true;
 		Host.Step();
 
 		Run(1.9f);

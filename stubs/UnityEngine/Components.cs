@@ -38,16 +38,16 @@ namespace UnityEngine
 		internal override Vector2 extent { get { return size; } }
 	}
 
-	public enum ForceMode2D { Force, Impulse }
+	public enum ForceMode2D { Impulse }
 
 	public class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
 
+		/// <summary>The scripts only give impulses: the velocity takes the force at once.</summary>
 		public void AddForce(Vector2 force, ForceMode2D mode)
 		{
-			float scale = mode == ForceMode2D.Impulse ? 1 : Time.deltaTime;
-			velocity = new Vector2(velocity.x + force.x * scale, velocity.y + force.y * scale);
+			velocity = new Vector2(velocity.x + force.x, velocity.y + force.y);
 		}
 	}
 

@@ -92,7 +92,6 @@ namespace UnityEngine
 
 		static void Remove(Object o)
 		{
-			if (o is Component c) { c.gameObject.components.Remove(c); return; }
 			var g = (GameObject)o;
 			foreach (Transform child in g.transform.children.ToArray()) Remove(child.gameObject);
 			g.transform.parent = null;

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			var source = (GameObject)original;
 			var map = new Dictionary<object, object>();
 			GameObject copy = source.CloneTree(null, map);
 			foreach (object made in map.Values)
@@ -27,7 +27,7 @@ namespace UnityEngine
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			if (Host.sceneLoaded && copy.activeInHierarchy) Host.Activate(copy);
-			return original is GameObject ? copy : (Object)map[original];
+			return copy;
 		}
 
 		public static void Destroy(Object obj)
@@ -43,8 +43,6 @@ namespace UnityEngine
 
 		public string tag = "Untagged";
 		public int layer;
-
-		public GameObject() : this("New Game Object") { }
 
 		public GameObject(string name)
 		{
