@@ -54,6 +54,7 @@ public class PizaDrag : MonoBehaviour {
 					detected = false;
 					collider2D.enabled = false;
 					gameObject.SetActive(false);
+					return;
 				}
 			}
 			if(Utility.getTouched_Phase2D(0) == TouchPhase.Ended)

@@ -53,6 +53,7 @@ public class PizzaTry : MonoBehaviour
 					detected=false;
 					GetComponent<Collider2D>().enabled=false;
 					gameObject.SetActive(false);
+					return;
 				}
 
 			}

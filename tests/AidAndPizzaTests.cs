@@ -236,7 +236,9 @@ public class AidAndPizzaTests : GameTest
 
 		for (int n = 0; n < 7; n++)
 		{
-			Drag(slice.transform.position, plate.transform.position);
+			// The finger lifts in the frame that the slice reaches the plate.
+			Host.Step(Host.TouchAt(slice.transform.position, TouchPhase.Began));
+			Host.Step(Host.TouchAt(plate.transform.position, TouchPhase.Ended));
 			Assert.True(eatable.activeSelf);
 			Assert.False(slice.activeSelf || pizzas[n].activeSelf);
 			for (int bite = 0; bite < 5; bite++) Tap(eatable);
@@ -289,7 +291,8 @@ public class AidAndPizzaTests : GameTest
 		Drag(other.transform.position, new Vector3(0, 2, 0));
 		Assert.False(eatable.activeSelf || other.renderer.enabled);
 		Assert.Equal(new Vector3(-6, -2, 0), other.transform.position);
-		Drag(other.transform.position, plate.transform.position);
+		Host.Step(Host.TouchAt(other.transform.position, TouchPhase.Began));
+		Host.Step(Host.TouchAt(plate.transform.position, TouchPhase.Ended));
 		Assert.True(eatable.activeSelf);
 		Assert.False(other.activeSelf || other.collider2D.enabled);
 		Assert.Equal(new[] { "Blink" }, Triggers(drag.handHint));
