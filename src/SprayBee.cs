@@ -55,9 +55,9 @@ public class SprayBee : MonoBehaviour
 				hint.SetActive(false);
 				
 				// The colls targets take the tool only after the first release.
-				for(int ohff=0; ohff<colls.Length;ohff++)
+				for(int i=0; i<colls.Length;i++)
 				{
-					colls[ohff].collider2D.enabled=true;
+					colls[i].collider2D.enabled=true;
 				}
 				
 				for(int a=0; a<handHint.Length;a++)
