@@ -9,7 +9,7 @@ public class Timer : MonoBehaviour {
 	public float timer;
 	public float fontSize;
 	public GUIStyle testFont;
-	private string secondss;
+	private string seconds;
 	public static string totalTime;
 	
 	public Vector2 timerPosition;
@@ -50,19 +50,19 @@ public class Timer : MonoBehaviour {
 		}
 		
 		int timerInt = (int)timer;
-		secondss = timerInt.ToString();
+		seconds = timerInt.ToString();
 		
 		// The cast truncates, then pads to two digits: 7.9 shows 07, 12 stays 12.
-		if(secondss.Length == 1)
+		if(seconds.Length == 1)
 		{
-			secondss = "0" + secondss;
+			seconds = "0" + seconds;
 		}
 	}
 	
 	void OnGUI()
 	{
 		testFont.fontSize = (int)AppController.getMWidth(fontSize);	
-		totalTime = secondss;
+		totalTime = seconds;
 		GUI.Label(new Rect(AppController.getMWidth(timerPosition.x), AppController.getMHeight(timerPosition.y),0,0), totalTime,testFont);
 	}
 }
