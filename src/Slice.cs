@@ -12,7 +12,6 @@ public class Slice : MonoBehaviour {
 	
 	private GameObject objectinstantiate1;
 	private GameObject objectinstantiate2;
-	private GameObject splash;
 	// Use this for initialization
 	void Start () {
 	
@@ -48,7 +47,7 @@ public class Slice : MonoBehaviour {
 			objectinstantiate2 = (GameObject)Instantiate (rightChild,transform.position,rightChild.transform.rotation);
 			objectinstantiate2.gameObject.rigidbody2D.AddForce(new Vector2 (xForce,yForce), ForceMode2D.Impulse);
 			
-			splash = (GameObject)Instantiate (mySplash,transform.position,rightChild.transform.rotation);
+			Instantiate (mySplash,transform.position,rightChild.transform.rotation);
 			
 			Destroy(gameObject);
 		}
