@@ -119,7 +119,7 @@ public class ClickCamera : MonoBehaviour {
 			return;
 		}
 		
-		DirectoryInfo dir = System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/../../../../DCIM/CelebrityPizzaChef");
+		System.IO.Directory.CreateDirectory(Application.persistentDataPath + "/../../../../DCIM/CelebrityPizzaChef");
 	}
 	
 	
