@@ -9,7 +9,7 @@ public class pickeritems : MonoBehaviour
 	public GameObject picker;
 	public GameObject box;
 
-	bool pos;
+	bool inBox;
 
 	Vector3 initialPosition;
 	Vector3 initialScale;
@@ -60,7 +60,7 @@ public class pickeritems : MonoBehaviour
 			AppController.emptyBox=false;
 			picker.GetComponent<DragChilli>().detected=false;
 			picker.transform.position=pickerPos;
-			pos=true;
+			inBox=true;
 		}
 
 		if(gameObject.GetComponent<Collider2D>().bounds.Intersects(picker.collider2D.bounds))
@@ -73,9 +73,9 @@ public class pickeritems : MonoBehaviour
 			box.SetActive(true);
 			transform.localScale=givenScale;
 			AppController.pickerPick=true;
-			// Once pos is set, the item does not attach to the picker again. The offset puts it
+			// Once inBox is set, the item does not attach to the picker again. The offset puts it
 			// 0.2 left of and 0.5 above the picker.
-			if(!(pos)){
+			if(!(inBox)){
 			gameObject.transform.parent=picker.transform;	
 			gameObject.transform.position=new Vector3(picker.transform.position.x-0.2f,picker.transform.position.y+0.5f,picker.transform.position.z);}
 		}
